@@ -1,0 +1,10 @@
+using System.Runtime.CompilerServices;
+using GoogleMobileAds.Common;
+
+namespace GoogleMobileAds.Api
+{
+    public enum NativeAdType
+    {
+        CustomTemplate
+    }
+}
