@@ -7,7 +7,7 @@ using System.IO;
 public class XMLParsingURL : MonoBehaviour {
 
 	// -------------Extracting Response-----------------
-	private string XML_URL="http://www.norletorstudios.example/crosspromotions.xml";
+	public string XML_URL="http://www.norletorstudios.example/crosspromotions.xml";
 	private XmlDocument xmlDoc;
 
 	// -----------------Image Url's-------------------

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class knockoutScript : MonoBehaviour {
+
+	public GameObject knockout;
+}
