@@ -318,7 +318,7 @@ public class MatchManagerScript : MonoBehaviour {
         CF.SetActive(false);
         healthbars.SetActive(false);
         playerobject.transform.position = playerpos.transform.position;
-        Enemyobject.transform.position = Enemyobject.transform.position;
+        Enemyobject.transform.position = enemypos.transform.position;
         Invoke("playerwalk", 3f);
     }
     void playerwalk()
@@ -387,13 +387,13 @@ public class MatchManagerScript : MonoBehaviour {
         Invoke("restartsound", 3f);
     }
     /// <summary>
-    /// This sets the same 0.2 volume as Matchstart.
+    /// Brings the music back to full volume after the bell.
     /// </summary>
     void restartsound()
     {
         AudioSource[] af = BGM.GetComponents<AudioSource>();
-        af[0].volume = 0.2f;
-        af[1].volume = 0.2f;
+        af[0].volume = 1f;
+        af[1].volume = 1f;
     }
     public void playerselection()
     {
@@ -763,7 +763,7 @@ public class MatchManagerScript : MonoBehaviour {
     }
     public void BuyAllTournamentLevels()
     {
-        // Level 9 is stored for player indices 0 to 9.
+        // Level 9 is stored for player indices 0 to 11, every wrestler BuyAllPlayers unlocks.
         PlayerPrefs.SetInt("HighestLevel0", 9);
         PlayerPrefs.SetInt("HighestLevel1", 9);
         PlayerPrefs.SetInt("HighestLevel2", 9);
@@ -774,6 +774,8 @@ public class MatchManagerScript : MonoBehaviour {
         PlayerPrefs.SetInt("HighestLevel7", 9);
         PlayerPrefs.SetInt("HighestLevel8", 9);
         PlayerPrefs.SetInt("HighestLevel9", 9);
+        PlayerPrefs.SetInt("HighestLevel10", 9);
+        PlayerPrefs.SetInt("HighestLevel11", 9);
         
     }
     public void LikeGame()
