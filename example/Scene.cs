@@ -78,6 +78,7 @@ public static class Scene
 		GameObject chaircamera = new GameObject("chaircamera");
 		chaircamera.AddComponent<Camera>();
 		chaircamera.AddComponent<ObjectFallow>().chair = game.chair;
+		chaircamera.transform.position = new Vector3(0, 3, -5);
 		chaircamera.transform.parent = game.chair.transform;
 		Engine.Prefab(game.chair);
 
