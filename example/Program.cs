@@ -31,7 +31,7 @@ static string Show(MatchManagerScript game)
 	string[] screens = { "MainMenuUI", "WrestlerSelectionUI", "LevelSelectionUI", "CampaignSelectionUI", "DailyChallengeUI", "Inapps", "settings", "donthaveenoughcoins", "LoadingGUI",
 		"cutscene1", "cutscene2", "cutscene3", "cutscene4", "match", "CF", "healthbars", "LevelCompleteUI", "WinText", "Losetext" };
 	AudioSource music = game.BGM.GetComponent<AudioSource>();
-	return "screens: " + string.Join(" ", screens.Where(s => ((GameObject)typeof(MatchManagerScript).GetField(s).GetValue(game)).activeSelf))
+	return "screens: " + string.Join(" ", screens.Where(s => ((GameObject)typeof(MatchManagerScript).GetField(s).GetValue(game)).activeInHierarchy))
 		+ " | music: " + (game.BGM.activeSelf && music.isPlaying ? music.clip.name + " at " + music.volume : "off")
 		+ " | coins: " + Scene.Coins.text;
 }

@@ -36,6 +36,7 @@ public static class Scene
 		}
 		// Screens that the scene starts with hidden.
 		foreach (GameObject g in new[] { game.LoadingGUI, game.CF, game.WinText, game.Losetext }) g.SetActive(false);
+		game.WinText.transform.parent = game.Losetext.transform.parent = game.LevelCompleteUI.transform;
 		game.bellaudiosource = Add<AudioSource>("bell");
 		game.bellsound = new AudioClip { name = "bell" };
 		game.mainMenusound = new AudioClip { name = "menu music" };
