@@ -41,10 +41,7 @@ namespace GoogleMobileAds.Api
 		}
 	}
 
-	public class AdFailedToLoadEventArgs : EventArgs
-	{
-		public string Message;
-	}
+	public class AdFailedToLoadEventArgs : EventArgs { }
 
 	public class CustomNativeEventArgs : EventArgs { }
 

@@ -36,7 +36,7 @@ namespace UnityEngine
 			foreach (KeyValuePair<Object, Object> pair in map)
 				for (Type t = pair.Value.GetType(); t != typeof(Object); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (f.GetValue(pair.Value) is Object o && map.TryGetValue(o, out Object mapped) && f.Name != "p")
+						if (f.GetValue(pair.Value) is Object o && map.TryGetValue(o, out Object mapped))
 							f.SetValue(pair.Value, mapped);
 			return copy;
 		}
@@ -208,8 +208,6 @@ namespace UnityEngine
 			Vector3 k = axis.normalized;
 			return v * (float)Math.Cos(r) + Cross(k, v) * (float)Math.Sin(r) + k * (Dot(k, v) * (float)(1 - Math.Cos(r)));
 		}
-
-		public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public struct Vector2
