@@ -82,6 +82,7 @@ public static class Scene
 		chaircamera.transform.position = new Vector3(0, 3, -5);
 		chaircamera.transform.parent = game.chair.transform;
 		Engine.Prefab(game.chair);
+		Engine.Prefab(game.ladder);
 
 		SoundSystem sound = manager.AddComponent<SoundSystem>();
 		sound.Soundsystem = game.settings;
@@ -112,7 +113,7 @@ public static class Scene
 		return game;
 	}
 
-	// A weapon prefab, out of the scene until Tools spawns a copy.
+	// A weapon, taken out of the scene as a prefab once built, until Tools spawns a copy.
 	static GameObject Weapon(string name, string tag)
 	{
 		GameObject g = new GameObject(name) { tag = tag };
@@ -122,7 +123,6 @@ public static class Scene
 		t.thrust = 500;
 		g.AddComponent<Rigidbody>();
 		g.AddComponent<Collider>();
-		Engine.Prefab(g);
 		return g;
 	}
 }
