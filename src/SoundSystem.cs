@@ -11,8 +11,8 @@ public class SoundSystem : MonoBehaviour {
 	public GameObject AllSounds; 
 	
 	void Awake() {
-		PlayerPrefs.SetInt("Music",1);
-		PlayerPrefs.SetInt("Sound",1);
+		if (!PlayerPrefs.HasKey("Music")) PlayerPrefs.SetInt("Music",1);
+		if (!PlayerPrefs.HasKey("Sound")) PlayerPrefs.SetInt("Sound",1);
 	}
 
 	void Start () {

@@ -12,6 +12,7 @@ public class TakeAwayWeapon : MonoBehaviour {
 		if (playerCollider.tag == "Player") {
 			playerCollider.gameObject.GetComponent<CharacterMovement>().takeaway=true;
 			playerCollider.gameObject.GetComponent<CharacterMovement>().tagobject=this.tag;
+			if(GameObject.FindGameObjectWithTag("cf")!=null)
 			GameObject.FindGameObjectWithTag("cf").GetComponent<TouchController>().touchZones[4].disableGui=false;
 		}
 
@@ -20,6 +21,7 @@ public class TakeAwayWeapon : MonoBehaviour {
 		if (playerCollider.tag == "Player") {
 			playerCollider.gameObject.GetComponent<CharacterMovement>().takeaway=false;
 			playerCollider.gameObject.GetComponent<CharacterMovement>().tagobject=null;
+			if(GameObject.FindGameObjectWithTag("cf")!=null)
 			GameObject.FindGameObjectWithTag("cf").GetComponent<TouchController>().touchZones[4].disableGui=true;
 		}
 	}

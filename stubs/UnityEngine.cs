@@ -239,6 +239,7 @@ namespace UnityEngine
 		internal static Dictionary<string, int> ints = new Dictionary<string, int>();
 		public static int GetInt(string key) { return ints.TryGetValue(key, out int v) ? v : 0; }
 		public static void SetInt(string key, int value) { ints[key] = value; }
+		public static bool HasKey(string key) { return ints.ContainsKey(key); }
 	}
 
 	public static class Debug

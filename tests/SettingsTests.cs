@@ -29,6 +29,14 @@ public class SettingsTests : GameTest
 		Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
 		Press("SoundClose");
 		Assert.False(Shown(game.settings));
+		// A restart keeps the saved choice: music off, sound on.
+		MatchManagerScript restarted = Scene.Build();
+		PlayerPrefs.SetInt("Music", 0);
+		PlayerPrefs.SetInt("Sound", 1);
+		Engine.Step();
+		Assert.False(Shown(restarted.BGM));
+		Assert.True(Shown(restarted.GetComponent<SoundSystem>().MusicOnslider));
+		Assert.True(Shown(restarted.GetComponent<SoundSystem>().AllSounds));
 	}
 
 	[Fact]
