@@ -109,7 +109,7 @@ public class XMLParsingURL : MonoBehaviour {
 		
 		yield return www;
 		if (EntranceAdRawImage) {
-		EntranceAdRawImage.texture=(Texture2D)www.texture;
+		EntranceAdRawImage.texture=www.texture;
 
 		}
 		www.Dispose();
@@ -121,7 +121,7 @@ public class XMLParsingURL : MonoBehaviour {
 		
 		yield return www;
 		if (MenuLAd1RawImage) {
-		MenuLAd1RawImage.texture=(Texture2D)www.texture;
+		MenuLAd1RawImage.texture=www.texture;
 
 		}
 		www.Dispose();
@@ -133,7 +133,7 @@ public class XMLParsingURL : MonoBehaviour {
 		
 		yield return www;
 		if (MenuLAd2RawImage) {
-		MenuLAd2RawImage.texture=(Texture2D)www.texture;
+		MenuLAd2RawImage.texture=www.texture;
 
 		}
 		www.Dispose();
@@ -145,7 +145,7 @@ public class XMLParsingURL : MonoBehaviour {
 		
 		yield return www;
 		if (MenuRAd1RawImage) {
-		MenuRAd1RawImage.texture=(Texture2D)www.texture;
+		MenuRAd1RawImage.texture=www.texture;
 		
 		}
 		www.Dispose();
@@ -157,7 +157,7 @@ public class XMLParsingURL : MonoBehaviour {
 		
 		yield return www;
 		if (MenuRAd2RawImage) {
-		MenuRAd2RawImage.texture=(Texture2D)www.texture;
+		MenuRAd2RawImage.texture=www.texture;
 		
 		}
 		www.Dispose();
