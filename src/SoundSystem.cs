@@ -79,7 +79,7 @@ public class SoundSystem : MonoBehaviour {
 	public void SoundClose()
 	{
 
-		if (GetComponent<MatchManagerScript>().currentstate == 0) {
+		if (GetComponent<MatchManagerScript>().currentstate == MatchManagerScript.CurrentState.menu) {
 			Soundsystem.SetActive(false);
 		} else {	
 			Soundsystem.SetActive(false);
@@ -89,7 +89,7 @@ public class SoundSystem : MonoBehaviour {
 
 	public  void settingson()
 	{
-		if (GetComponent<MatchManagerScript>().currentstate == 0) {
+		if (GetComponent<MatchManagerScript>().currentstate == MatchManagerScript.CurrentState.menu) {
 						Soundsystem.SetActive(true);
 				} else {
 
