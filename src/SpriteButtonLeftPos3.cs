@@ -23,9 +23,9 @@ public class SpriteButtonLeftPos3 : MonoBehaviour {
 		else if (i == 3) {
 			i=0;
 				}
-			StartCoroutine("SoFast");
+			StartCoroutine("DownloadTexture");
 		}
-	IEnumerator SoFast() {
+	IEnumerator DownloadTexture() {
 		// Start a download of the given URL
 		WWW www = new WWW (textureurl);
 		// Wait for download to complete

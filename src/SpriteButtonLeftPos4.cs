@@ -37,9 +37,9 @@ public class SpriteButtonLeftPos4 : MonoBehaviour {
 			textureurl = MTSReadXML.Texture6url;
 			gameurl=MTSReadXML.link6url;
 				}
-			StartCoroutine("SoFast");
+			StartCoroutine("DownloadTexture");
 		}
-	IEnumerator SoFast() {
+	IEnumerator DownloadTexture() {
 		// Start a download of the given URL
 		WWW www = new WWW (textureurl);
 		// Wait for download to complete
